@@ -70,4 +70,26 @@ namespace ZalvoRio
         public uint dwFlags;
     }
 
+    public enum DEVICE_CONNECT_STATUS
+    {
+        REFRESH,
+        CONNECTING,
+        DISCONNECTING
+    };
+
+    public enum CONNECTION_TYPE
+    {
+        DOCK_CONNECT,
+        DOCK_DISCONNECT
+    };
+
+    /// <summary>
+    /// Auto-connect choice kept per dock SSID.
+    /// </summary>
+    public struct AUTO_CONNECT
+    {
+        public string SSID;
+        public bool AutoConnect;
+    }
+
 }

@@ -256,7 +256,8 @@ namespace ZalvoRio
 
             //Add button to the column
             DataGridViewButtonCell b = new DataGridViewButtonCell();
-            b.FlatStyle = FlatStyle.Popup;
+            // Mono's button cell refuses Popup, so it gets Flat there.
+            b.FlatStyle = Type.GetType("Mono.Runtime") == null ? FlatStyle.Popup : FlatStyle.Flat;
 
             if (IsConnect)
             {

@@ -1,4 +1,3 @@
-using ZalvoRio.Utilities;
 using log4net;
 using NAudio.CoreAudioApi;
 using System;

@@ -18,7 +18,6 @@ using NAudio.CoreAudioApi;
 
 using DockingManager;
 using ZalvoRio.Util;
-using ZalvoRio.Util.ComputerController;
 
 namespace ZalvoRio
 {

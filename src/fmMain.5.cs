@@ -1,11 +1,3 @@
-using ACLib.Builders;
-using ACLib.DeviceInfo;
-using ACLib.NetworkCache;
-using ACLib.Notify;
-using ACLib.Recource;
-using ACLib.TaskException;
-using ZalvoRio.Controls;
-using ZalvoRio.Updater;
 using ZalvoRio.Util;
 using log4net;
 using System;

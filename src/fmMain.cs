@@ -204,6 +204,9 @@ namespace ZalvoRio
                     fmSetting.AddApplicationToStartup();
                 }
 
+                value = IniReadValue(IniSection, IniNotShowDockClientWhenStart);
+                NotShowDockClientWhenStart = value == "1";
+
                 value = IniReadValue(IniSection, IniHideProgramWhenClose);
                 HideProgramWhenClose = value == "1";
 
@@ -504,6 +507,7 @@ namespace ZalvoRio
                 txtSsid.ForeColorDisabled = Color.FromArgb(140, 195, 24);
                 txtSsid.BackColorDisabled = Color.FromArgb(46, 46, 46);
                 Microsoft.Win32.SystemEvents.PowerModeChanged += OnPowerChange;
+                Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
 
                 TrayMenu = new ContextMenu();
                 TrayMenu.MenuItems.Add("Show Normal", OnShow);

@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace ZalvoRio
+{
+    public partial class UCSamba : UserControl
+    {
+        // fmSetting reads the text boxes and the selected indexes in its apply handler.
+        public UCSamba()
+        {
+            InitializeComponent();
+            cbAccessLevel.SelectedIndex = 0;
+            cbUsers.SelectedIndex = 0;
+        }
+    }
+}
