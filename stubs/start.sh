@@ -6,7 +6,8 @@ set -e
 stubs=$(cd "$(dirname "$0")" && pwd)
 root=$(dirname "$stubs")
 
-dotnet build "$root/ZalvoRio.sln" -v q -nologo
+dotnet build "$root/src/ZalvoRio.csproj" -v q -nologo
+dotnet build "$stubs/Dockd/Dockd.csproj" -v q -nologo
 
 # On Windows the Run key always exists; Mono's registry needs its folder.
 mkdir -p ~/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run
