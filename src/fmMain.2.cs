@@ -46,6 +46,7 @@ namespace ZalvoRio
                             picDisplayPort.Image = Properties.Resources.LCD03;
                             labVideoOut.Visible = false;
                             btnVideoConnect.Visible = false;
+                            picExitDisplay.Visible = true;
                             labDisplay1.Visible = true;
                             labDisplay2.Visible = false;
                             btnConfigDisplay1.Visible = true;
@@ -56,6 +57,7 @@ namespace ZalvoRio
                             picDisplayPort.Image = Properties.Resources.LCD02;
                             labVideoOut.Visible = false;
                             btnVideoConnect.Visible = false;
+                            picExitDisplay.Visible = true;
                             labDisplay1.Visible = true;
                             labDisplay2.Visible = true;
                             btnConfigDisplay1.Visible = true;

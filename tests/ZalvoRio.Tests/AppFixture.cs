@@ -52,7 +52,8 @@ namespace ZalvoRio.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             Wait(() => Main != null && Main.IsHandleCreated, 30000);
-            Until(() => fmMain.RefreshThread != null && fmMain.dlgConnect == null, 60000);
+            // Started: the refresh thread runs, and the Wi-Fi window has taken the main one's place.
+            Until(() => fmMain.RefreshThread != null && fmMain.dlgConnect == null && fmMain.WifiConnect != null && fmMain.WifiConnect.Visible && !Main.Visible, 60000);
             StartTranscript = Transcript();
         }
 
