@@ -36,6 +36,9 @@ namespace ZalvoRio.Tests
             StartupDir = Path.Combine(Path.GetTempPath(), "ZalvoRioStartup");
             Environment.SetEnvironmentVariable("ZALVORIO_STARTUP_DIR", StartupDir);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(root, "stubs", "bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            // On Windows the Run key always exists; Mono's registry needs its folder.
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile),
+                ".mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"));
             Console.SetOut(new TeeWriter(Console.Out, Output));
 
             // A first start: no settings file yet.
