@@ -34,7 +34,7 @@ namespace ZalvoRio.Tests
                 app.Ui(() => C<TextBox>(app, "txtSsid").Text = "");
                 app.Call(app.Main, "btnRefresh_Click", C<Button>(app, "btnRefresh"), EventArgs.Empty);
                 // One screen, the PC's monitor and two dock monitors: count 2, one display label.
-                string expected = "SSID: ProDock-Home;labDisplay1,btnConfigDisplay1;NAS 1|White|picNasExit1,btnExplore1;"
+                string expected = "SSID: ProDock-Home;labDisplay1,btnConfigDisplay1,picExitDisplay;NAS 1|White|picNasExit1,btnExplore1;"
                     + "USB Storage|White|btnExplore2;NAS 3|Gray|;Keyboard/Mouse|White|";
                 try
                 {
@@ -101,7 +101,7 @@ namespace ZalvoRio.Tests
                     Assert.All(AppFixture.Dock(Home).Devices.Where(d => d.DeviceName.StartsWith("DisplayLink")), d => Assert.False(d.Docked));
                 }
                 app.Call(app.Main, "UpdateAllUsbDevice");
-                Assert.Equal("labVideoOut", app.Ui(() => Shown(app, "labVideoOut", "btnVideoConnect", "labDisplay1", "btnConfigDisplay1")));
+                Assert.Equal("labVideoOut", app.Ui(() => Shown(app, "labVideoOut", "btnVideoConnect", "labDisplay1", "btnConfigDisplay1", "picExitDisplay")));
             }
             finally
             {
@@ -231,6 +231,54 @@ namespace ZalvoRio.Tests
             }
         }
 
+        [Fact]
+        public void DisplaySettingsChangeRecountsDisplays()
+        {
+            WlanClient.WlanInterface iface = PauseRefresh();
+            try
+            {
+                fmMain.MonitorDisplayCount = 0;
+                app.Call(app.Main, "SystemEvents_DisplaySettingsChanged", null, EventArgs.Empty);
+                AppFixture.Wait(() => fmMain.MonitorDisplayCount == 2);
+            }
+            finally
+            {
+                Resume(app, iface, app.Ui(() => app.Main.Visible));
+            }
+        }
+
+        [Fact]
+        public void DisplayConfigAndComputerFolderOpenThroughTheirStandIns()
+        {
+            // desk.cpl and explorer.exe are found on PATH (stubs/bin); a failed start throws.
+            app.Call(app.Main, "btnConfigDisplay1_Click", C<Button>(app, "btnConfigDisplay1"), EventArgs.Empty);
+
+            // A USB disk that has no drive letter opens the Computer folder.
+            List<Dictionary<string, object>> links = Host.State.Wmi["Win32_LogicalDiskToPartition"];
+            Dictionary<string, object> link = links.First(r => r["Antecedent"].ToString().Contains("Disk #1,"));
+            WlanClient.WlanInterface iface = PauseRefresh();
+            try
+            {
+                lock (Host.Sync)
+                {
+                    links.Remove(link);
+                }
+                USBDeviceInfo.InitUsbInfo();
+                Assert.NotNull(fmMain.UsbDevice2);
+                Assert.Equal("MyComputer", USBDeviceInfo.GetDriveLetter(fmMain.UsbDevice2.InstanceId, 2));
+                app.Call(app.Main, "btnExplore2_Click", C<Button>(app, "btnExplore2"), EventArgs.Empty);
+            }
+            finally
+            {
+                lock (Host.Sync)
+                {
+                    links.Add(link);
+                }
+                USBDeviceInfo.InitUsbInfo();
+                Resume(app, iface, app.Ui(() => app.Main.Visible));
+            }
+        }
+
         // The refresh thread idles while there is no 11ad interface; a round under way ends first.
         internal static WlanClient.WlanInterface PauseRefresh()
         {
@@ -312,7 +360,7 @@ namespace ZalvoRio.Tests
         private string Look()
         {
             return C<TextBox>(app, "txtSsid").Text + ";"
-                + Shown(app, "labVideoOut", "btnVideoConnect", "labDisplay1", "labDisplay2", "btnConfigDisplay1", "btnConfigDisplay2")
+                + Shown(app, "labVideoOut", "btnVideoConnect", "labDisplay1", "labDisplay2", "btnConfigDisplay1", "btnConfigDisplay2", "picExitDisplay")
                 + ";" + string.Join(";", Enumerable.Range(1, 4).Select(n => Slot(app, n)));
         }
     }
