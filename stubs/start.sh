@@ -20,7 +20,7 @@ export ZALVORIO_HOST_FILE="${ZALVORIO_HOST_FILE:-$stubs/host.json}"
 
 mono "$stubs/Dockd/bin/Debug/net48/Dockd.exe" "$stubs/dockd.json" &
 dockd=$!
-trap 'kill $dockd 2>/dev/null' EXIT
+trap 'kill $dockd 2>/dev/null || true' EXIT
 # Windows names a process after its .exe, and the program finds a running copy by that name: Mono
 # runs here under the program's name (a link to, or copy of, the mono binary beside the .exe).
 app="$root/src/bin/Debug/net48"
