@@ -143,6 +143,19 @@ namespace ZalvoRio.Tests
             }
         }
 
+        /// <summary>
+        /// Back to the default machine (linked to and docked with ProDock-Home) once the refresh
+        /// thread has seen it: a disconnected round clears the dock's address, so it is set again
+        /// after the next connected round.
+        /// </summary>
+        public void Default()
+        {
+            Machine("ProDock-Home", "ProDock-Home");
+            fmMain.CurrentConnectStation = null;
+            Wait(() => fmMain.CurrentConnectStation != null, 30000);
+            WebRequest.DockIpAddress = "127.0.0.1";
+        }
+
         public static DockState Dock(string ssid)
         {
             lock (Host.Sync)

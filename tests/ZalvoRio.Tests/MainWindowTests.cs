@@ -25,6 +25,9 @@ namespace ZalvoRio.Tests
         [Fact]
         public void RefreshDrawsSlotsDisplayAndSsidOfTheDockedDock()
         {
+            // The NAS mounts come from the refresh thread's last round.
+            app.Default();
+            AppFixture.Wait(() => WebRequest.SambaMount1 != "");
             bool shown = ShowMain(app);
             WlanClient.WlanInterface iface = PauseRefresh();
             try
@@ -166,8 +169,7 @@ namespace ZalvoRio.Tests
             }
             finally
             {
-                AppFixture.Machine(Home, Home);
-                WebRequest.DockIpAddress = "127.0.0.1";
+                app.Default();
                 Restore(app, shown);
             }
         }

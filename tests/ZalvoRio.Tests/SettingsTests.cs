@@ -273,8 +273,7 @@ namespace ZalvoRio.Tests
         [Fact]
         public void AboutShowsVersionsAndUpdateReportsDockAnswer()
         {
-            AppFixture.Machine("ProDock-Home", "ProDock-Home");
-            WebRequest.DockIpAddress = "127.0.0.1";
+            app.Default();
             app.Until(() => !string.IsNullOrEmpty(WebRequest.HTTP_URL) && WebRequest.SysInfoData.system != null
                 && WebRequest.SysInfoData.system.sysinfo.version == "1.0.8");
             fmSetting setting = Open();

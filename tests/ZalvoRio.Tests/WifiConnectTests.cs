@@ -253,14 +253,13 @@ namespace ZalvoRio.Tests
                     dialog.DialogResult = DialogResult.Cancel;
                 }
             });
-            AppFixture.Machine(Home, Home);
             lock (Host.Sync)
             {
                 AppFixture.Dock(Office).Paired = false;
                 AppFixture.Dock(Office).Busy = false;
             }
             fmMain.setConnectBtnClicked(false);
-            WebRequest.DockIpAddress = "127.0.0.1";
+            app.Default();
             if (fmMain.WifiConnect == null)
             {
                 app.Call(app.Main, "btnWifiConnect_Click", AppFixture.Field<Button>(app.Main, "btnWifiConnect"), EventArgs.Empty);
