@@ -46,15 +46,27 @@ namespace ZalvoRio.Tests
             dockd = Dockd.DockdServer.Start(null, "http://127.0.0.1:8000/");
             WebRequest.DockIpAddress = "127.0.0.1";
 
+            Exception failed = null;
             Thread ui = new Thread(() =>
             {
-                Main = new fmMain();
-                Application.Run(Main);
+                try
+                {
+                    Main = new fmMain();
+                    Application.Run(Main);
+                }
+                catch (Exception ex)
+                {
+                    failed = ex;
+                }
             });
             ui.IsBackground = true;
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            Wait(() => Main != null && Main.IsHandleCreated, 30000);
+            Wait(() => failed != null || (Main != null && Main.IsHandleCreated), 60000);
+            if (failed != null)
+            {
+                throw new InvalidOperationException("the program did not start", failed);
+            }
             // Started: the refresh thread runs, and the Wi-Fi window has taken the main one's place.
             Until(() => fmMain.RefreshThread != null && fmMain.dlgConnect == null && fmMain.WifiConnect != null && fmMain.WifiConnect.Visible && !Main.Visible, 60000);
             StartTranscript = Transcript();
