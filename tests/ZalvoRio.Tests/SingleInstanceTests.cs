@@ -47,6 +47,7 @@ namespace ZalvoRio.Tests
             finally
             {
                 first.Kill();
+                first.WaitForExit(10000);
             }
         }
     }
