@@ -8,8 +8,6 @@ namespace ZalvoRio
         public UCSamba()
         {
             InitializeComponent();
-            cbAccessLevel.SelectedIndex = 0;
-            cbUsers.SelectedIndex = 0;
         }
     }
 }

@@ -43,8 +43,6 @@ namespace NativeWifi
 
         public struct WlanConnectionAttributes
         {
-            public WlanInterfaceState isState;
-            public string profileName;
             public WlanAssociationAttributes wlanAssociationAttributes;
         }
 
@@ -113,8 +111,6 @@ namespace NativeWifi
                         byte[] ssid = Encoding.ASCII.GetBytes(state.LinkedSsid);
                         return new Wlan.WlanConnectionAttributes
                         {
-                            isState = Wlan.WlanInterfaceState.Connected,
-                            profileName = state.LinkedSsid,
                             wlanAssociationAttributes = new Wlan.WlanAssociationAttributes
                             {
                                 dot11Ssid = new Wlan.Dot11Ssid { SSIDLength = (uint)ssid.Length, SSID = ssid },
