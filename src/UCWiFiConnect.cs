@@ -46,7 +46,6 @@ namespace ZalvoRio
             {
                 if (WifiListView.Rows.Count > 0)
                 {
-                    WifiListView.Rows.Clear();
                     if (WifiListView.CurrentCell != null)
                     {
                         RowIndex = WifiListView.CurrentCell.RowIndex;
@@ -55,6 +54,7 @@ namespace ZalvoRio
                     {
                         RowIndex = 0;
                     }
+                    WifiListView.Rows.Clear();
                 }
                 // Must be refreshed before the loop, because the loop compares each station name
                 // against it.
@@ -130,7 +130,7 @@ namespace ZalvoRio
                     }
                 }
 
-                if (WifiListView.Rows.Count > 0 && WifiListView.Rows.Count >= RowIndex)
+                if (WifiListView.Rows.Count > 0 && WifiListView.Rows.Count > RowIndex)
                 {
                     WifiListView.CurrentCell = WifiListView.Rows[RowIndex].Cells[0];
                 }
@@ -398,21 +398,24 @@ namespace ZalvoRio
                             {
                                 fmMain.setConnectBtnClicked(true);
                                 // A passcode is asked for only when the network is secured and
-                                // pairing is needed. Cancelling re-enables the grid and returns
-                                // before any dock attempt.
+                                // pairing is needed. Cancelling re-enables the grid, clears the
+                                // connect-clicked flag and returns before any dock attempt.
                                 if (station.ChosenNetworkEntry.IsSecured &&
                                     fmMain.DockManager.IsPairingNeeded(station))
                                 {
                                     UcWiFiConnectLog.Debug("Display GCMP dialog");
-                                    var fmGcmpDialog = new fmGcmp();
-                                    if (fmGcmpDialog.ShowDialog() == DialogResult.OK)
+                                    using (var fmGcmpDialog = new fmGcmp())
                                     {
-                                        station.ChosenNetworkEntry.Passphrase = fmGcmp.passcode;
-                                    }
-                                    else
-                                    {
-                                        WifiListView.Enabled = true;
-                                        return;
+                                        if (fmGcmpDialog.ShowDialog() == DialogResult.OK)
+                                        {
+                                            station.ChosenNetworkEntry.Passphrase = fmGcmp.passcode;
+                                        }
+                                        else
+                                        {
+                                            WifiListView.Enabled = true;
+                                            fmMain.setConnectBtnClicked(false);
+                                            return;
+                                        }
                                     }
                                 }
 
@@ -592,6 +595,7 @@ namespace ZalvoRio
                                         UcWiFiConnectLog.Error("Start DisplayLink service fail", Retryex);
                                     }
                                 }
+                                server1.Dispose();
                             }
 
                             // The docking service is restarted on every Disconnect click, even
@@ -638,6 +642,7 @@ namespace ZalvoRio
                                     UcWiFiConnectLog.Error("Start Docking service fail", Retryex);
                                 }
                             }
+                            service.Dispose();
 
                             // Keeps isDisconnect true for one more second after the restart before
                             // clearing it.
@@ -657,7 +662,8 @@ namespace ZalvoRio
                 fmMain.CloseConnectDialog();
             }
 
-            // Runs after normal completion and after the catch. The early returns above skip it.
+            // Runs after normal completion and after the catch. The early returns above clear the
+            // flag themselves.
             fmMain.setConnectBtnClicked(false);
             WifiListView.Enabled = true;
         }

@@ -15,12 +15,15 @@ namespace ZalvoRio
     class VolumeControl
     {
         public static MMDeviceEnumerator MMDE = new MMDeviceEnumerator();
-        public static MMDevice MMdev = MMDE.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia);
         /// <summary>
-        /// Only a starting value; GetVolume and IsMute overwrite it with the current default
-        /// endpoint on each call before using it.
+        /// Set by the refresh thread before it is read. Neither endpoint is looked up here, so the
+        /// class loads on a machine with no active audio output.
         /// </summary>
-        public static MMDevice CurMMdev = MMDE.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia);
+        public static MMDevice MMdev = null;
+        /// <summary>
+        /// GetVolume and IsMute set it to the current default endpoint on each call before using it.
+        /// </summary>
+        public static MMDevice CurMMdev = null;
         public static ManagementObjectSearcher objSearcher =
                     new ManagementObjectSearcher("SELECT * FROM Win32_SoundDevice");
 
@@ -41,9 +44,8 @@ namespace ZalvoRio
                         return false;
                     }
                   
-                    // A missing Caption property makes ToString throw, which lands in the catch
-                    // and returns false.
-                    deviceId = obj.GetPropertyValue("Caption").ToString();
+                    // A device with no caption reads as empty and is skipped.
+                    deviceId = Convert.ToString(obj.GetPropertyValue("Caption"));
                     if (string.IsNullOrEmpty(deviceId))
                     {
                         fmMain.fmMainLog.Debug("obj.GetPropertyValue(\"Caption\"), deviceId= null xxxxxxxxxxxxxxxx");
@@ -132,9 +134,8 @@ namespace ZalvoRio
                     {
                         if (dev.State == DeviceState.Active)
                         {
-                            // The cast truncates, e.g. 0.376 gives 37, so a value set by SetVolume
-                            // can read back one lower.
-                            level = (int)(dev.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
+                            // Rounded, so a value set by SetVolume reads back as set.
+                            level = (int)Math.Round(dev.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
                             dev.AudioEndpointVolume.Dispose();
                             return level;
                         }
@@ -145,12 +146,11 @@ namespace ZalvoRio
                 CurMMdev = MMDE.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia);
                 foreach (var dev in devices)
                 {
-                    // Matched by name containment, so the first active endpoint whose name
-                    // contains the default's name wins, which may not be the default itself.
-                    if (dev.State == DeviceState.Active && dev.FriendlyName.Contains(CurMMdev.DeviceFriendlyName))
+                    // Matched by endpoint ID: endpoints of one adapter share its name.
+                    if (dev.State == DeviceState.Active && dev.ID == CurMMdev.ID)
                     {
                         System.Diagnostics.Debug.Print("GetVolume: " + dev.FriendlyName + ",vol: " + dev.AudioEndpointVolume.MasterVolumeLevelScalar);
-                        level = (int)(dev.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
+                        level = (int)Math.Round(dev.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
                         dev.AudioEndpointVolume.Dispose();
                         return level;
                     }
@@ -196,7 +196,7 @@ namespace ZalvoRio
                 CurMMdev = MMDE.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia);
                 foreach (var dev in devices)
                 {
-                    if (dev.State == DeviceState.Active && dev.FriendlyName.Contains(CurMMdev.DeviceFriendlyName))
+                    if (dev.State == DeviceState.Active && dev.ID == CurMMdev.ID)
                     {
                         System.Diagnostics.Debug.Print("GetVolume: " + dev.FriendlyName + ",vol: " + dev.AudioEndpointVolume.Mute);
                         IsMute = dev.AudioEndpointVolume.Mute;

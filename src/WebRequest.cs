@@ -153,20 +153,21 @@ namespace ZalvoRio
                     return false;
 
                 TimeSpan t = TimeSpan.FromMilliseconds(500);
-                Ping myPing = new Ping();
-
-                if (myPing.Send(ip, (int)t.TotalMilliseconds).Status == IPStatus.Success)
-                {
-                    isOkay = true;
-                }
-                else
+                using (Ping myPing = new Ping())
                 {
                     if (myPing.Send(ip, (int)t.TotalMilliseconds).Status == IPStatus.Success)
                     {
                         isOkay = true;
                     }
                     else
-                        isOkay = false;
+                    {
+                        if (myPing.Send(ip, (int)t.TotalMilliseconds).Status == IPStatus.Success)
+                        {
+                            isOkay = true;
+                        }
+                        else
+                            isOkay = false;
+                    }
                 }
             }
             catch (Exception ex)
@@ -182,15 +183,16 @@ namespace ZalvoRio
             try
             {
                 TimeSpan t = TimeSpan.FromMilliseconds(500);
-                Ping myPing = new Ping();
-
-                if (myPing.Send(Properties.Resources.DOCK_HOST_NAME, (int)t.TotalMilliseconds).Status == IPStatus.Success)
+                using (Ping myPing = new Ping())
                 {
-                    isOkay = true;
-                }
-                else
-                {
-                    WebRequestLog.Error(string.Format("Ping to {0} fail", Properties.Resources.DOCK_HOST_NAME));
+                    if (myPing.Send(Properties.Resources.DOCK_HOST_NAME, (int)t.TotalMilliseconds).Status == IPStatus.Success)
+                    {
+                        isOkay = true;
+                    }
+                    else
+                    {
+                        WebRequestLog.Error(string.Format("Ping to {0} fail", Properties.Resources.DOCK_HOST_NAME));
+                    }
                 }
 
             }
@@ -881,16 +883,16 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("hostname", HostName),
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -915,7 +917,7 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("protocol", WanData.protocol),
                     new KeyValuePair<string, string>("ipaddr", WanData.ipaddr),
@@ -926,13 +928,13 @@ namespace ZalvoRio
                     new KeyValuePair<string, string>("dns_2", WanData.dns_2),
                     new KeyValuePair<string, string>("username", WanData.username),
                     new KeyValuePair<string, string>("password", WanData.password),
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -957,17 +959,17 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("ipaddr", LanData.ipaddr),
                     new KeyValuePair<string, string>("netmask", LanData.netmask),
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -993,19 +995,19 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("dhcp_server", DhcpData.dhcp_server.ToString()),
                     new KeyValuePair<string, string>("start_ip", DhcpData.start_ip.ToString()),
                     new KeyValuePair<string, string>("end_ip", DhcpData.end_ip.ToString()),
-                });
+                };
 
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1030,18 +1032,18 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("ip", HostData.ip),
                     new KeyValuePair<string, string>("mac", HostData.mac),
                     new KeyValuePair<string, string>("name", HostData.name),
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1082,7 +1084,7 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("disabled", AC_AD_NG.disabled.ToString()),
                     new KeyValuePair<string, string>("ssid", AC_AD_NG.ssid),
@@ -1090,13 +1092,13 @@ namespace ZalvoRio
                     new KeyValuePair<string, string>("encryption", AC_AD_NG.encryption),
                     new KeyValuePair<string, string>("key", AC_AD_NG.key),
                     new KeyValuePair<string, string>("hwmode", AC_AD_NG.hwmode),
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1122,18 +1124,18 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("account",  account.account),
                     new KeyValuePair<string, string>("password", account.password),
                     new KeyValuePair<string, string>("comfirm_password", account.comfirm_password)
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1159,19 +1161,19 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("usb1", usb.usb1),
                     new KeyValuePair<string, string>("usb2", usb.usb2),
                     new KeyValuePair<string, string>("usb3", usb.usb3),
                     new KeyValuePair<string, string>("usb4", usb.usb4)
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1197,16 +1199,16 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("umount",  port.ToString())
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1232,16 +1234,16 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("sleep", "5"),
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1267,20 +1269,20 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("entry_name", Samba.entry_name),
                     new KeyValuePair<string, string>("workgroup", Samba.workgroup),
                     new KeyValuePair<string, string>("read_only", Samba.read_only),
                     new KeyValuePair<string, string>("guest_ok", Samba.guest_ok),
                     new KeyValuePair<string, string>("users", Samba.users)
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1314,19 +1316,19 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("usergroup",  Loginout.usergroup),
                     new KeyValuePair<string, string>("password",   Loginout.password),
                     new KeyValuePair<string, string>("user_id",    Loginout.user_id),
                     new KeyValuePair<string, string>("mac",        Loginout.mac),
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1369,17 +1371,17 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("user_id",    Connect.user_id),
                     new KeyValuePair<string, string>("mac",        Connect.mac),
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1414,17 +1416,17 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("usergroup",  Pwd.usergroup),
                     new KeyValuePair<string, string>("password",   Pwd.password),
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -1451,16 +1453,16 @@ namespace ZalvoRio
 
             try
             {
-                var content = new FormUrlEncodedContent(new[]
+                var formData = new[]
                 {
                     new KeyValuePair<string, string>("delete",  Index.ToString()),
-                });
-                HttpResponseMessage response = Client.PostAsync(requestUriString, content).Result;
+                };
+                HttpResponseMessage response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
 
                 if (false == response.IsSuccessStatusCode)
                 {
                     System.Threading.Thread.Sleep(500);
-                    response = Client.PostAsync(requestUriString, content).Result;
+                    response = Client.PostAsync(requestUriString, new FormUrlEncodedContent(formData)).Result;
                 }
 
                 string responseString = response.Content.ReadAsStringAsync().Result;

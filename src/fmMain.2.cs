@@ -27,8 +27,7 @@ namespace ZalvoRio
                     if (DisplayPortDevices[0].IsDocked)
                     {
                         // MonitorDisplayCount picks the layout: 2 shows one display label, 3 shows
-                        // both, and 1 or any other value shows the connect button. Only the
-                        // count-1 branch makes labVideoOut visible again.
+                        // both, and 1 or any other value shows labVideoOut and the connect button.
                         if (MonitorDisplayCount == 1)
                         {
                             labVideoOut.Visible = true;
@@ -65,6 +64,7 @@ namespace ZalvoRio
                         }
                         else
                         {
+                            labVideoOut.Visible = true;
                             picDisplayPort.Image = Properties.Resources.LCD00;
                             labVideoOut.ForeColor = Color.White;
                             btnVideoConnect.Visible = true;

@@ -855,16 +855,23 @@ namespace ZalvoRio
             ShowConnectDialog(DEVICE_CONNECT_STATUS.DISCONNECTING);
 
             // This walks exactly five display ports and skips empty slots, so DisplayPortDevices
-            // must have at least five entries.
-            for (int i = 0; i < 5; i++)
+            // must have at least five entries. A failure is logged and the dialog still closes.
+            try
             {
-                if (DisplayPortDevices[i] != null)
+                for (int i = 0; i < 5; i++)
                 {
-                    if (DisplayPortDevices[i].IsDocked)
+                    if (DisplayPortDevices[i] != null)
                     {
-                        DisplayPortDevices[i] = await DockManager.UnDockFromDeviceAsync(CurrentConnectStation, DisplayPortDevices[i]);
+                        if (DisplayPortDevices[i].IsDocked)
+                        {
+                            DisplayPortDevices[i] = await DockManager.UnDockFromDeviceAsync(CurrentConnectStation, DisplayPortDevices[i]);
+                        }
                     }
                 }
+            }
+            catch (Exception exc)
+            {
+                fmMainLog.Error("Exit display fail", exc);
             }
 
             CloseConnectDialog();
@@ -979,7 +986,10 @@ namespace ZalvoRio
                 picNasExit1.Image = picExitDisplay.BackgroundImage = global::ZalvoRio.Properties.Resources.Esc;
                 if (UnmountSmabaNetworkFolder(1))
                 {
+                    // The refresh opens and closes its own dialog, and returns while one is open.
+                    CloseConnectDialog();
                     btnRefresh.PerformClick();
+                    return;
                 }
             }
             else

@@ -40,7 +40,10 @@ namespace ZalvoRio
                 // is.
                 if(UnmountSmabaNetworkFolder(2))
                 {
+                    // The refresh opens and closes its own dialog, and returns while one is open.
+                    CloseConnectDialog();
                     btnRefresh.PerformClick();
+                    return;
                 }
             }
             else
@@ -73,7 +76,10 @@ namespace ZalvoRio
 
                 if(UnmountSmabaNetworkFolder(3))
                 {
+                    // The refresh opens and closes its own dialog, and returns while one is open.
+                    CloseConnectDialog();
                     btnRefresh.PerformClick();
+                    return;
                 }
             }
             else
@@ -104,7 +110,10 @@ namespace ZalvoRio
 
                 if (UnmountSmabaNetworkFolder(4))
                 {
+                    // The refresh opens and closes its own dialog, and returns while one is open.
+                    CloseConnectDialog();
                     btnRefresh.PerformClick();
+                    return;
                 }
             }
             else
@@ -335,7 +344,7 @@ namespace ZalvoRio
             }
         }
 
-        private async void GetUsbNasInforFromDockd()
+        private async Task GetUsbNasInforFromDockd()
         {
             // All four mounts are cleared first, so a port that dockd no longer reports shows as
             // empty.
@@ -502,22 +511,19 @@ namespace ZalvoRio
 
                         if(dockstations.Length > 0)
                         {
-                            // When no station matches the SSID, the loop does not leave
-                            // CurrentStation null. It ends holding the last station in the list.
-                            // It stays null only when the list is empty.
+                            // CurrentStation stays null when no station matches the SSID.
                             for (int ctr = 0; ctr < dockstations.Length; ctr++)
                             {
-                                CurrentStation = dockstations[ctr];
-                                if (CurrentStation.ChosenNetworkEntry.Name == ssid)
+                                if (dockstations[ctr].ChosenNetworkEntry.Name == ssid)
                                 {
+                                    CurrentStation = dockstations[ctr];
                                     break;
                                 }
                             }
 
-                            // The indexer throws KeyNotFoundException when the station's SSID has
-                            // no entry in WiFiAutoConnectDictionary. That exception reaches the
-                            // outer catch, which ends the loop and starts a new refresh thread.
-                            if (CurrentStation != null && WiFiAutoConnectDictionary[CurrentStation.ChosenNetworkEntry.Name].AutoConnect == true)
+                            // An SSID with no entry in WiFiAutoConnectDictionary counts as
+                            // auto-connect on, as in the Wi-Fi list.
+                            if (CurrentStation != null && (!WiFiAutoConnectDictionary.ContainsKey(CurrentStation.ChosenNetworkEntry.Name) || WiFiAutoConnectDictionary[CurrentStation.ChosenNetworkEntry.Name].AutoConnect == true))
                             {
                                 Profile dockProfile = DockManager.GetDockProfile(CurrentStation);
 
@@ -572,7 +578,7 @@ namespace ZalvoRio
                             if (WifiConnect != null)
                                 BeginInvoke(MiRefreshWiFiList);
 
-                            GetUsbNasInforFromDockd();
+                            await GetUsbNasInforFromDockd();
                             UpdateUsbNasStatus();
 
                             GetDisplayCount();
@@ -739,9 +745,9 @@ namespace ZalvoRio
                     {
                         for (int ctr = 0; ctr < dockstations.Length; ctr++)
                         {
-                            CurrentStation = dockstations[ctr];
-                            if (CurrentStation.ChosenNetworkEntry.Name == ssid)
+                            if (dockstations[ctr].ChosenNetworkEntry.Name == ssid)
                             {
+                                CurrentStation = dockstations[ctr];
                                 break;
                             }
                         }

@@ -417,14 +417,16 @@ namespace ZalvoRio
         {
             try
             {
-                // The registry key is never disposed. A missing key, or a value that is not a
-                // string, gives an empty string, or null when the value name is absent.
-                Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(path);
-                if (regKey == null)
+                // A missing key, or a value that is not a string, gives an empty string, or null
+                // when the value name is absent.
+                using (Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(path))
                 {
-                    return "";
+                    if (regKey == null)
+                    {
+                        return "";
+                    }
+                    return (string)regKey.GetValue(key);
                 }
-                return (string)regKey.GetValue(key);
             }
             catch
             {

@@ -95,6 +95,18 @@ namespace NAudio.CoreAudioApi
             get { return endpoint.FriendlyName; }
         }
 
+        // Each endpoint's own ID, from its place in the machine's list.
+        public string ID
+        {
+            get
+            {
+                lock (Host.Sync)
+                {
+                    return "{0.0.0.00000000}." + Host.State.AudioEndpoints.IndexOf(endpoint);
+                }
+            }
+        }
+
         public string DeviceFriendlyName
         {
             get { return endpoint.DeviceFriendlyName; }

@@ -46,8 +46,11 @@ namespace ZalvoRio.Tests
             try
             {
                 app.Until(() => Slot(app, 1) == "NAS 1|White|picNasExit1,btnExplore1" && CachedPort1() == 1 && fmMain.dlgConnect == null);
+                int mark = app.Transcript().Length;
                 app.Call(app.Main, "picNasExit1_Click", exit, EventArgs.Empty);
                 Assert.Equal(0, ServicePort1());
+                // The eject's refresh runs, not only the refresh thread's next round.
+                Assert.Contains("GetDockStatus()", app.Transcript().Substring(mark));
                 app.Until(() => CachedPort1() == 0 && Slot(app, 1) == "NAS 1|Gray|");
 
                 app.Call(app.Main, "picNasExit1_Click", exit, EventArgs.Empty);

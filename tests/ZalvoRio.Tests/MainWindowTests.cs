@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using DockingManager;
 using HostStandIn;
 using Microsoft.Win32;
 using NAudio.CoreAudioApi;
@@ -105,6 +106,19 @@ namespace ZalvoRio.Tests
                 }
                 app.Call(app.Main, "UpdateAllUsbDevice");
                 Assert.Equal("labVideoOut", app.Ui(() => Shown(app, "labVideoOut", "btnVideoConnect", "labDisplay1", "btnConfigDisplay1", "picExitDisplay")));
+
+                // With no display list the click fails, and its dialog still closes.
+                UsbDevice[] ports = fmMain.DisplayPortDevices;
+                fmMain.DisplayPortDevices = null;
+                try
+                {
+                    app.Call(app.Main, "picExitDisplay_Click", C<PictureBox>(app, "picExitDisplay"), EventArgs.Empty);
+                    app.Until(() => fmMain.dlgConnect == null && !fmMain.GetDialogExist());
+                }
+                finally
+                {
+                    fmMain.DisplayPortDevices = ports;
+                }
             }
             finally
             {
@@ -151,6 +165,72 @@ namespace ZalvoRio.Tests
                     saved.ForEach(s => { s.Item1.Volume = s.Item2; s.Item1.Mute = s.Item3; });
                 }
                 Restore(app, shown);
+            }
+        }
+
+        [Fact]
+        public void VolumeReadsTheDefaultEndpointAndNoOutputDeviceThrowsNothing()
+        {
+            WlanClient.WlanInterface iface = PauseRefresh();
+            List<AudioEndpointState> saved;
+            MMDevice mmdev = VolumeControl.MMdev;
+            lock (Host.Sync)
+            {
+                saved = Host.State.AudioEndpoints;
+                // No dock audio; two outputs of one adapter, the second the default.
+                Host.State.AudioEndpoints = new List<AudioEndpointState>
+                {
+                    new AudioEndpointState { FriendlyName = "Speakers (HD Audio)", DeviceFriendlyName = "HD Audio", Volume = 0.2f, Mute = true },
+                    new AudioEndpointState { FriendlyName = "Headphones (HD Audio)", DeviceFriendlyName = "HD Audio", Default = true, Volume = 0.6f }
+                };
+            }
+            try
+            {
+                Assert.Equal("60 False", VolumeControl.GetVolume() + " " + VolumeControl.IsMute());
+
+                // No active output: the class still loads and answers.
+                lock (Host.Sync)
+                {
+                    Host.State.AudioEndpoints = new List<AudioEndpointState>();
+                }
+                typeof(VolumeControl).TypeInitializer.Invoke(null, null);
+                Assert.Equal("0 False", VolumeControl.GetVolume() + " " + VolumeControl.IsMute());
+            }
+            finally
+            {
+                lock (Host.Sync)
+                {
+                    Host.State.AudioEndpoints = saved;
+                }
+                VolumeControl.MMdev = mmdev;
+                Resume(app, iface, app.Ui(() => app.Main.Visible));
+            }
+        }
+
+        [Fact]
+        public void RefreshThreadFollowsOnlyTheLinkedDock()
+        {
+            AUTO_CONNECT home = app.Ui(() => fmMain.WiFiAutoConnectDictionary[Home]);
+            try
+            {
+                // A linked dock missing from the auto-connect list is still followed.
+                app.Ui(() => fmMain.WiFiAutoConnectDictionary.Remove(Home));
+                app.Default();
+
+                // Linked to a network that is no listed dock: the home auto-dock and the refresh
+                // thread scan, and dock or change no other dock.
+                AppFixture.Machine("Elsewhere", null);
+                int mark = app.Transcript().Length;
+                app.Call(typeof(fmMain), "BtnHomeAutoDock");
+                Func<string[]> calls = () => app.Transcript().Substring(mark).Split('\n').Where(l => l.StartsWith("[DockingManager]")).ToArray();
+                AppFixture.Wait(() => calls().Count(l => l.Contains("DiscoverDocksAsync()")) >= 2);
+                Thread.Sleep(1000);
+                Assert.All(calls(), l => Assert.Contains("DiscoverDocksAsync()", l));
+            }
+            finally
+            {
+                app.Ui(() => fmMain.WiFiAutoConnectDictionary[Home] = home);
+                app.Default();
             }
         }
 

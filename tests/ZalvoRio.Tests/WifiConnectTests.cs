@@ -115,6 +115,8 @@ namespace ZalvoRio.Tests
                 app.Until(() => !Application.OpenForms.OfType<fmGcmp>().Any() && Idle());
                 Assert.DoesNotContain("DockAllAsync(ProDock-Office)", Since(mark));
                 Assert.False(AppFixture.Dock(Office).Docked);
+                // The refresh thread's auto-dock waits while a connect click is pending.
+                Assert.False(AppFixture.Field<bool>(typeof(fmMain), "isConnetBtnClicked"));
             }
             finally
             {
