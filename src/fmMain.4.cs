@@ -591,11 +591,20 @@ namespace ZalvoRio
                             // branch removes it and clears the flag.
                             if (GetDefaultAudio == false)
                             {
-                                VolumeControl.MMdev = VolumeControl.MMDE.GetDefaultAudioEndpoint(DataFlow.Render, NAudio.CoreAudioApi.Role.Multimedia);
-                                if (VolumeControl.MMdev.DeviceFriendlyName == ZalvoRio.Properties.Resources.AUDIO_DEVICE_NAME)
+                                try
                                 {
-                                    VolumeControl.MMdev.AudioEndpointVolume.OnVolumeNotification += new AudioEndpointVolumeNotificationDelegate(AudioEndpointVolume_OnVolumeNotification);
-                                    GetDefaultAudio = true;
+                                    VolumeControl.MMdev = VolumeControl.MMDE.GetDefaultAudioEndpoint(DataFlow.Render, NAudio.CoreAudioApi.Role.Multimedia);
+                                    if (VolumeControl.MMdev.DeviceFriendlyName == ZalvoRio.Properties.Resources.AUDIO_DEVICE_NAME)
+                                    {
+                                        VolumeControl.MMdev.AudioEndpointVolume.OnVolumeNotification += new AudioEndpointVolumeNotificationDelegate(AudioEndpointVolume_OnVolumeNotification);
+                                        GetDefaultAudio = true;
+                                    }
+                                }
+                                catch (Exception ex)
+                                {
+                                    // With no active audio output there is no default endpoint;
+                                    // the next round asks again.
+                                    fmMainLog.Error("Get default audio endpoint fail", ex);
                                 }
                             }
                         }

@@ -174,6 +174,7 @@ namespace ZalvoRio.Tests
             WlanClient.WlanInterface iface = PauseRefresh();
             List<AudioEndpointState> saved;
             MMDevice mmdev = VolumeControl.MMdev;
+            bool watched = AppFixture.Field<bool>(app.Main, "GetDefaultAudio");
             lock (Host.Sync)
             {
                 saved = Host.State.AudioEndpoints;
@@ -195,14 +196,23 @@ namespace ZalvoRio.Tests
                 }
                 typeof(VolumeControl).TypeInitializer.Invoke(null, null);
                 Assert.Equal("0 False", VolumeControl.GetVolume() + " " + VolumeControl.IsMute());
+
+                // The refresh thread, with no default endpoint to watch, keeps its 2 s rounds.
+                AppFixture.SetField(app.Main, "GetDefaultAudio", false);
+                int mark = app.Transcript().Length;
+                WiFiManager.Wlan11adIface = iface;
+                Thread.Sleep(5000);
+                Assert.InRange(app.Transcript().Substring(mark).Split('\n').Count(l => l.Contains("DiscoverDocksAsync()")), 1, 4);
             }
             finally
             {
+                PauseRefresh();
                 lock (Host.Sync)
                 {
                     Host.State.AudioEndpoints = saved;
                 }
                 VolumeControl.MMdev = mmdev;
+                AppFixture.SetField(app.Main, "GetDefaultAudio", watched);
                 Resume(app, iface, app.Ui(() => app.Main.Visible));
             }
         }
