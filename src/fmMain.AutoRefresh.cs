@@ -334,7 +334,7 @@ namespace ZalvoRio
             // Closing the Wi-Fi connect window brings back the main form and its taskbar icon.
             if (WifiConnect != null)
             {
-                WifiConnect.PressPack = true;
+                WifiConnect.PressBack = true;
 
                 fmMainForm.Show();
                 this.WindowState = FormWindowState.Normal;

@@ -37,7 +37,7 @@ namespace ZalvoRio
         private UC11adProfile DockProfile = new UC11adProfile();
         private UCAbout About;
         private int ActivePage;
-        private bool PressPack = false;
+        private bool PressBack = false;
         private const int CSIDL_COMMON_STARTUP = 0x0018;
         private object SubMenuLock = new Object();
 
@@ -112,7 +112,7 @@ namespace ZalvoRio
             // Closing this window any way other than the back button exits the application. The
             // back button path instead clears fmMain.setting, so a new settings form can be
             // created later.
-            if (!PressPack)
+            if (!PressBack)
             {
                 Environment.Exit(0);
             }
@@ -455,7 +455,7 @@ namespace ZalvoRio
 
             // Must be set before Close(), because fmSetting_FormClosing ends the whole process
             // unless this flag is true.
-            PressPack = true;
+            PressBack = true;
 
             fmMain.fmMainForm.Show();
             // Going through Minimized and then Normal restores the main window even if it was

@@ -14,7 +14,7 @@ namespace ZalvoRio
         /**When True: GUI double click*/
         const int CS_DBLCLKS = 0x0008;
         /**Wether press picBack button*/
-        public bool PressPack = false;
+        public bool PressBack = false;
         //Form dragging
         private bool FormMoveFlag;
         /// <summary>
@@ -78,7 +78,7 @@ namespace ZalvoRio
         private void fmWifiConnect_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing by any route other than Back ends the process.
-            if (PressPack == false)
+            if (PressBack == false)
             {
                 System.Environment.Exit(0);
             }            
@@ -169,7 +169,7 @@ namespace ZalvoRio
 
             fmMain.BtnHomeAutoDock();
             // This must be set before Close below, or FormClosing ends the whole process.
-            PressPack = true;
+            PressBack = true;
             MainForm.Show();
             MainForm.WindowState = FormWindowState.Minimized;
             MainForm.WindowState = FormWindowState.Normal;
