@@ -573,7 +573,7 @@ namespace ZalvoRio
                             GetAllUsbDevicesFromStation(CurrentStation, false);
                             CurrentConnectStation = CurrentStation;
 
-                            UnmountUsbDevice();
+                            CheckUsbDeviceExist();
 
                             if (WifiConnect != null)
                                 BeginInvoke(MiRefreshWiFiList);
@@ -836,7 +836,7 @@ namespace ZalvoRio
         /// and it has a drive letter. Any other device class counts as present whenever the device
         /// is not null.
         /// </summary>
-        private static void UnmountUsbDevice()
+        private static void CheckUsbDeviceExist()
         {
             try
             {
@@ -971,7 +971,7 @@ namespace ZalvoRio
             {
                 // If an exception occurs, flags already set keep their new values, and later ports
                 // keep their old values.
-                fmMainLog.Error("UnmountUsbDevice error", ex);
+                fmMainLog.Error("CheckUsbDeviceExist error", ex);
             }
         }
     }

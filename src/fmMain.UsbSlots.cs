@@ -758,7 +758,7 @@ namespace ZalvoRio
                         }
                         // Runs once for each non-display device that has a Location, directly
                         // after that device has been given a slot.
-                        UnmountUsbDevice();
+                        CheckUsbDeviceExist();
                     }
                 }
             }

@@ -829,7 +829,7 @@ namespace ZalvoRio
                             break;
                         }
                     }
-                    UnmountUsbDevice();
+                    CheckUsbDeviceExist();
                     GetDisplayCount();
                     UpdateDisplayPortStatus();
                 }

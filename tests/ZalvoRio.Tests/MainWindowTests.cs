@@ -427,7 +427,7 @@ namespace ZalvoRio.Tests
         internal static string Redraw(AppFixture app, int n)
         {
             USBDeviceInfo.InitUsbInfo();
-            app.Call(typeof(fmMain), "UnmountUsbDevice");
+            app.Call(typeof(fmMain), "CheckUsbDeviceExist");
             app.Call(app.Main, "UpdateAllUsbDevice");
             return app.Ui(() => Slot(app, n));
         }
