@@ -13,8 +13,8 @@ namespace ZalvoRio
 
         private void UC11adProfile_Load(object sender, EventArgs e)
         {
-            // fmSetting saves fmMain.AllDoockProfiles when btnApply is clicked.
-            fmMain.AllDoockProfiles.Clear();
+            // fmSetting saves fmMain.AllDockProfiles when btnApply is clicked.
+            fmMain.AllDockProfiles.Clear();
             ProfileListView.Rows.Clear();
 
             foreach (DockStation station in fmMain.CopyDockStationScanResult())
@@ -23,7 +23,7 @@ namespace ZalvoRio
                 if (profile == null)
                     continue;
 
-                fmMain.AllDoockProfiles.Add(profile);
+                fmMain.AllDockProfiles.Add(profile);
                 int index = ProfileListView.Rows.Add(profile.ProfileName, profile.IsEnabledAutoDock, profile.IsEnabledHotPlug);
                 ProfileListView.Rows[index].Tag = profile;
             }

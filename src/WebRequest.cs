@@ -30,9 +30,9 @@ namespace ZalvoRio
         public static JSON_INTERNET_WAN InternetWan = new JSON_INTERNET_WAN();
         public static JSON_INTERNET_LAN InternetLan = new JSON_INTERNET_LAN();
         public static JSON_INTERNET_DHCP InternetDhcp = new JSON_INTERNET_DHCP();
-        public static JSON_INTERNET InternetkData = new JSON_INTERNET();
+        public static JSON_INTERNET InternetData = new JSON_INTERNET();
         public static JSON_INTERNET_HOST InternetHost = new JSON_INTERNET_HOST();
-        public static JSON_APP_USB ApplicactionUsb = new JSON_APP_USB();
+        public static JSON_APP_USB ApplicationUsb = new JSON_APP_USB();
         public static JSON_APP_USBINFO ApplicationUsbInfo = new JSON_APP_USBINFO();
         public static JSON_APP_USBINFO PreApplicationUsbInfo = new JSON_APP_USBINFO();
         public static string SambaFileSystem1 = string.Empty;
@@ -57,7 +57,7 @@ namespace ZalvoRio
         public static JSON_DEVICE_CAPABILITY MiscCapaData = new JSON_DEVICE_CAPABILITY();
         public static JSON_ALL_DEVICE_CAPABILITY MiscAllCapaData = new JSON_ALL_DEVICE_CAPABILITY();
         // POST
-        public static POST_CHANGE_PASSWORD MiscPssword = new POST_CHANGE_PASSWORD();
+        public static POST_CHANGE_PASSWORD MiscPassword = new POST_CHANGE_PASSWORD();
 
         /// <summary>
         /// Parse return result After call POST 
@@ -336,10 +336,10 @@ namespace ZalvoRio
         // ------------------------------------------
         // GET
         // ------------------------------------------
-        public static bool GetInternetData(ref JSON_INTERNET InternetkData)
+        public static bool GetInternetData(ref JSON_INTERNET InternetData)
         {
             bool validData = false;
-            InternetkData = new JSON_INTERNET();
+            InternetData = new JSON_INTERNET();
 
             string requestUriString = HTTP_URL + "internet";
 
@@ -357,7 +357,7 @@ namespace ZalvoRio
                     string resultString = response.Content.ReadAsStringAsync().Result;
                     if (resultString != null)
                     {
-                        InternetkData = Newtonsoft.Json.JsonConvert.DeserializeObject<JSON_INTERNET>(resultString);
+                        InternetData = Newtonsoft.Json.JsonConvert.DeserializeObject<JSON_INTERNET>(resultString);
                         validData = true;
                     }
                 }
@@ -528,7 +528,7 @@ namespace ZalvoRio
             }
             return validData;
         }
-        public static bool GetSystemDeviceData(ref JSON_SYSTEM_DEVICE SysDevicekData)
+        public static bool GetSystemDeviceData(ref JSON_SYSTEM_DEVICE SysDeviceData)
         {
             bool validData = false;
 
@@ -548,7 +548,7 @@ namespace ZalvoRio
                     string resultString = response.Content.ReadAsStringAsync().Result;
                     if (resultString != null)
                     {
-                        SysDevicekData = Newtonsoft.Json.JsonConvert.DeserializeObject<JSON_SYSTEM_DEVICE>(resultString);
+                        SysDeviceData = Newtonsoft.Json.JsonConvert.DeserializeObject<JSON_SYSTEM_DEVICE>(resultString);
                         validData = true;
                     }
                 }

@@ -32,13 +32,13 @@ namespace ZalvoRio
 
             // usb2 == 1 means the share is mounted, so the click unmounts it. Otherwise the click
             // asks dockd to remount.
-            if(WebRequest.ApplicactionUsb.application.port.usb2 == 1)
+            if(WebRequest.ApplicationUsb.application.port.usb2 == 1)
             {
                 picNasExit2.Image = picExitDisplay.BackgroundImage = ZalvoRio.Properties.Resources.Esc;
 
                 // Refresh only after a successful unmount. On failure the status shown stays as it
                 // is.
-                if(UnmountSmabaNetworkFolder(2))
+                if(UnmountSambaNetworkFolder(2))
                 {
                     // The refresh opens and closes its own dialog, and returns while one is open.
                     CloseConnectDialog();
@@ -70,11 +70,11 @@ namespace ZalvoRio
         {
             ShowConnectDialog(DEVICE_CONNECT_STATUS.REFRESH);
 
-            if (WebRequest.ApplicactionUsb.application.port.usb3 == 1)
+            if (WebRequest.ApplicationUsb.application.port.usb3 == 1)
             {
                 picNasExit3.Image = picExitDisplay.BackgroundImage = ZalvoRio.Properties.Resources.Esc;
 
-                if(UnmountSmabaNetworkFolder(3))
+                if(UnmountSambaNetworkFolder(3))
                 {
                     // The refresh opens and closes its own dialog, and returns while one is open.
                     CloseConnectDialog();
@@ -104,11 +104,11 @@ namespace ZalvoRio
         {
             ShowConnectDialog(DEVICE_CONNECT_STATUS.REFRESH);
 
-            if (WebRequest.ApplicactionUsb.application.port.usb4 == 1)
+            if (WebRequest.ApplicationUsb.application.port.usb4 == 1)
             {
                 picNasExit4.Image = picExitDisplay.BackgroundImage = ZalvoRio.Properties.Resources.Esc;
 
-                if (UnmountSmabaNetworkFolder(4))
+                if (UnmountSambaNetworkFolder(4))
                 {
                     // The refresh opens and closes its own dialog, and returns while one is open.
                     CloseConnectDialog();
@@ -135,7 +135,7 @@ namespace ZalvoRio
             picNasExit4.Image = picExitDisplay.BackgroundImage = ZalvoRio.Properties.Resources.Esc_press;
         }
 
-        private bool UnmountSmabaNetworkFolder(int UsbIndex)
+        private bool UnmountSambaNetworkFolder(int UsbIndex)
         {
             bool isSuccess = false;
 
@@ -344,7 +344,7 @@ namespace ZalvoRio
             }
         }
 
-        private async Task GetUsbNasInforFromDockd()
+        private async Task GetUsbNasInfoFromDockd()
         {
             // All four mounts are cleared first, so a port that dockd no longer reports shows as
             // empty.
@@ -391,7 +391,7 @@ namespace ZalvoRio
 
         public static void setConnectBtnClicked(bool isClick)
         {
-            isConnetBtnClicked = isClick;
+            isConnectBtnClicked = isClick;
         }
 
         public static void SaveCurStationAutoDockProfile(DockStation station, bool autoDock)
@@ -534,7 +534,7 @@ namespace ZalvoRio
                                 // it off, and it does nothing while a manual disconnect or connect
                                 // is pending or while the dock is busy or already docked.
                                 if (UCWiFiConnect.IsDisconnectProcess() == false &&     //No pressed manually disconnect
-                                    isConnetBtnClicked == false &&                      //No clicked the "XXXX connect" button before
+                                    isConnectBtnClicked == false &&                      //No clicked the "XXXX connect" button before
                                     CurrentStation.IsBusy == false &&
                                     CurrentStation.IsDocked == false &&
                                     dockProfile != null && dockProfile.IsEnabledAutoDock == false)          //Means the auto dock process is inactive
@@ -578,7 +578,7 @@ namespace ZalvoRio
                             if (WifiConnect != null)
                                 BeginInvoke(MiRefreshWiFiList);
 
-                            await GetUsbNasInforFromDockd();
+                            await GetUsbNasInfoFromDockd();
                             UpdateUsbNasStatus();
 
                             GetDisplayCount();

@@ -217,25 +217,25 @@ namespace ZalvoRio
             {
                 btnVol.Image = global::ZalvoRio.Properties.Resources.Home_audio_icon;
 
-                // This only guards DefaultVolumnValue. The volume restored on the next line is
-                // CurrentVolumnValue, which was saved when the button last muted.
-                if (DefaultVolumnValue == 0)
+                // This only guards DefaultVolumeValue. The volume restored on the next line is
+                // CurrentVolumeValue, which was saved when the button last muted.
+                if (DefaultVolumeValue == 0)
                 {
-                    DefaultVolumnValue = 50;
+                    DefaultVolumeValue = 50;
                 }
 
-                VolumeControl.SetVolume(CurrentVolumnValue);
+                VolumeControl.SetVolume(CurrentVolumeValue);
                 // The slider works in steps of 5 on a 0–100 volume. Adding 4 before dividing
                 // rounds up, so 47 becomes 10 and 50 stays 10, and any volume above zero keeps the
                 // slider off zero.
-                tbAudio.Value = (CurrentVolumnValue + 4) / 5;
+                tbAudio.Value = (CurrentVolumeValue + 4) / 5;
             }
             else
             {
                 // Both fields take the volume from before muting, so the unmute branch can put it
                 // back.
-                CurrentVolumnValue = DefaultVolumnValue = VolumeControl.GetVolume();
-                fmMainLog.Debug("SamXXXXXX-btnVol_Click DefaultVolumnValue=" + DefaultVolumnValue + ",CurrentVolumnValue=" + CurrentVolumnValue);
+                CurrentVolumeValue = DefaultVolumeValue = VolumeControl.GetVolume();
+                fmMainLog.Debug("SamXXXXXX-btnVol_Click DefaultVolumeValue=" + DefaultVolumeValue + ",CurrentVolumeValue=" + CurrentVolumeValue);
                 btnVol.Image = global::ZalvoRio.Properties.Resources.Home_audio_icon02;
                 VolumeControl.SetVolume(0);
                 tbAudio.Value = 0;
@@ -293,7 +293,7 @@ namespace ZalvoRio
         private void SetAudioValue()
         {
             btnVol.Image = global::ZalvoRio.Properties.Resources.Home_audio_icon;
-            tbAudio.Value = (DefaultVolumnValue + 4) / 5;
+            tbAudio.Value = (DefaultVolumeValue + 4) / 5;
         }
 
         private void UpdateAudioValue()
@@ -320,9 +320,9 @@ namespace ZalvoRio
             {
                 // When not muted, the system volume is read back so the slider follows changes
                 // made outside this form.
-                DefaultVolumnValue = VolumeControl.GetVolume(); ;
+                DefaultVolumeValue = VolumeControl.GetVolume(); ;
                 btnVol.Image = global::ZalvoRio.Properties.Resources.Home_audio_icon;
-                tbAudio.Value = (DefaultVolumnValue + 4) / 5;
+                tbAudio.Value = (DefaultVolumeValue + 4) / 5;
             }
         }
 
@@ -330,9 +330,9 @@ namespace ZalvoRio
         {
             // This is the reverse of the (v + 4) / 5 mapping. Slider step 10 sets volume 50, and
             // step 0 sets 0, which also switches the button to the muted icon.
-            DefaultVolumnValue = tbAudio.Value * 5;
+            DefaultVolumeValue = tbAudio.Value * 5;
 
-            if (DefaultVolumnValue > 0)
+            if (DefaultVolumeValue > 0)
             {
                 btnVol.Image = global::ZalvoRio.Properties.Resources.Home_audio_icon;
             }
@@ -341,7 +341,7 @@ namespace ZalvoRio
                 btnVol.Image = global::ZalvoRio.Properties.Resources.Home_audio_icon02;
             }
 
-            VolumeControl.SetVolume(DefaultVolumnValue);
+            VolumeControl.SetVolume(DefaultVolumeValue);
         }
         #endregion
 
@@ -485,7 +485,7 @@ namespace ZalvoRio
             bool Suc = false;
             try
             {
-                Suc = WebRequest.GetUsbData(ref WebRequest.ApplicactionUsb);
+                Suc = WebRequest.GetUsbData(ref WebRequest.ApplicationUsb);
                 if (Suc)
                 {
                     Suc = WebRequest.GetUsbinfoData(ref WebRequest.ApplicationUsbInfo);
@@ -753,7 +753,7 @@ namespace ZalvoRio
             {
                 if (WebRequest.SambaMount1 != string.Empty)
                 {
-                    OpenSmabaNetworkFolder(1);
+                    OpenSambaNetworkFolder(1);
                 }
             }
         }
@@ -779,7 +779,7 @@ namespace ZalvoRio
             {
                 if (WebRequest.SambaMount2 != string.Empty)
                 {
-                    OpenSmabaNetworkFolder(2);
+                    OpenSambaNetworkFolder(2);
                 }
             }
         }
@@ -805,7 +805,7 @@ namespace ZalvoRio
             {
                 if (WebRequest.SambaMount3 != string.Empty)
                 {
-                    OpenSmabaNetworkFolder(3);
+                    OpenSambaNetworkFolder(3);
                 }
             }
         }
@@ -831,7 +831,7 @@ namespace ZalvoRio
             {
                 if (WebRequest.SambaMount4 != string.Empty)
                 {
-                    OpenSmabaNetworkFolder(4);
+                    OpenSambaNetworkFolder(4);
                 }
             }
         }
@@ -893,7 +893,7 @@ namespace ZalvoRio
         {
             // All cached dock data is replaced with empty objects first, so a failed query cannot
             // leave data from an earlier dock or an earlier connection.
-            WebRequest.ApplicactionUsb = new JSON_APP_USB();
+            WebRequest.ApplicationUsb = new JSON_APP_USB();
             WebRequest.ApplicationUsbInfo = new JSON_APP_USBINFO();
             WebRequest.ApplicationSamba = new JSON_APP_SAMBA();
             WebRequest.SysInfoData = new JSON_SYSTEM_INFO();
@@ -936,8 +936,8 @@ namespace ZalvoRio
         }
         #endregion
 
-        #region "OpenSmabaNetworkFolder"
-        private void OpenSmabaNetworkFolder(int UsbIndex)
+        #region "OpenSambaNetworkFolder"
+        private void OpenSambaNetworkFolder(int UsbIndex)
         {
             try
             {
@@ -970,7 +970,7 @@ namespace ZalvoRio
             }
             catch (Exception exc)
             {
-                fmMainLog.Error("OpenSmabaNetworkFolder fail", exc);
+                fmMainLog.Error("OpenSambaNetworkFolder fail", exc);
             }
         }
         #endregion
@@ -981,10 +981,10 @@ namespace ZalvoRio
             ShowConnectDialog(DEVICE_CONNECT_STATUS.REFRESH);
             // When usb1 is 1, the share on port 1 is unmounted, and a successful unmount triggers
             // a full refresh. Otherwise a remount request is posted.
-            if (WebRequest.ApplicactionUsb.application.port.usb1 == (int)1)
+            if (WebRequest.ApplicationUsb.application.port.usb1 == (int)1)
             {
                 picNasExit1.Image = picExitDisplay.BackgroundImage = global::ZalvoRio.Properties.Resources.Esc;
-                if (UnmountSmabaNetworkFolder(1))
+                if (UnmountSambaNetworkFolder(1))
                 {
                     // The refresh opens and closes its own dialog, and returns while one is open.
                     CloseConnectDialog();

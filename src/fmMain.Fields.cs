@@ -72,7 +72,7 @@ namespace ZalvoRio
         public static Point MainFormPosition = new Point();
         public static DockingManager.DockingManager DockManager = new DockingManager.DockingManager();
         public static DockStation[] DockStationScanResult = null;
-        public static List<Profile> AllDoockProfiles = new List<Profile>();
+        public static List<Profile> AllDockProfiles = new List<Profile>();
         /// <summary>
         /// Fixed at five slots; every slot starts null until filled.
         /// </summary>
@@ -108,7 +108,7 @@ namespace ZalvoRio
         private static TaskScheduler UIThreadContext = null;
         public static fmConnect dlgConnect = null;
 
-        private static int CurrentVolumnValue = 0;
+        private static int CurrentVolumeValue = 0;
         public static Thread RefreshThread = null;
         private static MethodInvoker MiRefreshWiFiList = null;
         private static MethodInvoker MiInitialComponent = null;
@@ -127,7 +127,7 @@ namespace ZalvoRio
         /// attached displays.
         /// </summary>
         private static ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select Name from Win32_PnPEntity where service=\"monitor\"");
-        private static bool isConnetBtnClicked = false;
+        private static bool isConnectBtnClicked = false;
         private static bool isAudioChanging = false;
         private static bool isInBackGround = false;
 

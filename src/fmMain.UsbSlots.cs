@@ -17,9 +17,9 @@ namespace ZalvoRio
         {
             try
             {
-                // If ApplicactionUsb is null, the first use of appUsb throws and the USB slots are
+                // If ApplicationUsb is null, the first use of appUsb throws and the USB slots are
                 // not redrawn.
-                JSON_APP_USB appUsb = WebRequest.ApplicactionUsb;
+                JSON_APP_USB appUsb = WebRequest.ApplicationUsb;
                 // With no first display device, the display area keeps whatever it showed before.
                 // It is not reset here.
                 if (DisplayPortDevices[0] != null)

@@ -49,7 +49,7 @@ namespace ZalvoRio
         private static Point FormMoveOffset;
         private int xOffset;
         private int yOffset;
-        private int DefaultVolumnValue;
+        private int DefaultVolumeValue;
         public static NotifyIcon TrayIcon;
         public static ContextMenu TrayMenu;
 
@@ -862,12 +862,12 @@ namespace ZalvoRio
         {
             if (data.Muted)
             {
-                DefaultVolumnValue = 0;
+                DefaultVolumeValue = 0;
             }
             else
             {
                 // The volume is scaled from 0.0–1.0 to 0–100. Mute counts as 0.
-                DefaultVolumnValue = (int)(data.MasterVolume * 100f);
+                DefaultVolumeValue = (int)(data.MasterVolume * 100f);
             }
 
             // Volume notifications arrive off the UI thread, so controls are updated through
@@ -876,10 +876,10 @@ namespace ZalvoRio
             {
                 // This rounds up into 5-percent steps: 43 becomes (43+4)/5 = 9 and 100 becomes 20,
                 // so the track bar range is expected to cover 0–20.
-                tbAudio.Value = (DefaultVolumnValue + 4) / 5;
+                tbAudio.Value = (DefaultVolumeValue + 4) / 5;
             }));
 
-            if (DefaultVolumnValue == 0)
+            if (DefaultVolumeValue == 0)
             {
                 btnVol.Invoke(new MethodInvoker(() =>
                 {

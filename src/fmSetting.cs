@@ -283,7 +283,7 @@ namespace ZalvoRio
         private void WifiProfile_btnApply_Click(object sender, EventArgs e)
         {
             // Sends every profile held by fmMain, not only the one shown on this page.
-            fmMain.DockManager.UpdateDockProfile(fmMain.AllDoockProfiles);
+            fmMain.DockManager.UpdateDockProfile(fmMain.AllDockProfiles);
         }
 
 

@@ -25,13 +25,13 @@ namespace ZalvoRio.Tests
         public async Task RequestWebUsbInformationFillsTheDockData()
         {
             Assert.True(await Connect());
-            WebRequest.ApplicactionUsb = new JSON_APP_USB();
+            WebRequest.ApplicationUsb = new JSON_APP_USB();
             WebRequest.ApplicationUsbInfo = new JSON_APP_USBINFO();
             WebRequest.ApplicationSamba = new JSON_APP_SAMBA();
             WebRequest.SysInfoData = new JSON_SYSTEM_INFO();
 
             Assert.True(fmMain.RequestWebUsbInformation());
-            Assert.Equal("nas", WebRequest.ApplicactionUsb.application.usb.usb1);
+            Assert.Equal("nas", WebRequest.ApplicationUsb.application.usb.usb1);
             Assert.Equal("/mnt/sda1", WebRequest.ApplicationUsbInfo.application.usbinfo.Single(u => u.usbport == 1).mount);
             Assert.Equal("share", WebRequest.ApplicationSamba.application.samba.entry_name);
             Assert.Equal("1.0.8", WebRequest.SysInfoData.system.sysinfo.version);
@@ -123,11 +123,11 @@ namespace ZalvoRio.Tests
         {
             bool shown = ShowMain(app);
             WlanClient.WlanInterface iface = PauseRefresh();
-            JSON_APP_USB before = WebRequest.ApplicactionUsb;
+            JSON_APP_USB before = WebRequest.ApplicationUsb;
             try
             {
                 Assert.Equal("USB Storage|White|btnExplore2", Redraw(app, 2));
-                WebRequest.ApplicactionUsb = new JSON_APP_USB
+                WebRequest.ApplicationUsb = new JSON_APP_USB
                 {
                     application = new JSON_APP_USB_FORMAT
                     {
@@ -139,7 +139,7 @@ namespace ZalvoRio.Tests
             }
             finally
             {
-                WebRequest.ApplicactionUsb = before;
+                WebRequest.ApplicationUsb = before;
                 app.Call(app.Main, "UpdateAllUsbDevice");
                 Resume(app, iface, shown);
             }
@@ -171,7 +171,7 @@ namespace ZalvoRio.Tests
         // port.usb1 as the program last read it, -1 while not read.
         private static int CachedPort1()
         {
-            JSON_APP_USB usb = WebRequest.ApplicactionUsb;
+            JSON_APP_USB usb = WebRequest.ApplicationUsb;
             return usb == null || usb.application == null || usb.application.port == null ? -1 : usb.application.port.usb1;
         }
 

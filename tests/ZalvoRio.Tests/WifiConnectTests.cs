@@ -116,7 +116,7 @@ namespace ZalvoRio.Tests
                 Assert.DoesNotContain("DockAllAsync(ProDock-Office)", Since(mark));
                 Assert.False(AppFixture.Dock(Office).Docked);
                 // The refresh thread's auto-dock waits while a connect click is pending.
-                Assert.False(AppFixture.Field<bool>(typeof(fmMain), "isConnetBtnClicked"));
+                Assert.False(AppFixture.Field<bool>(typeof(fmMain), "isConnectBtnClicked"));
             }
             finally
             {
