@@ -180,15 +180,15 @@ namespace ZalvoRio
         /// <param name="IsConnect">Show Disconnect for this Wi-Fi item</param>
         private void AddWifiDataList(string ssid, bool auto, bool security, ulong rssi, bool IsConnect)
         {
-            Image aout_checkbox = Properties.Resources.wifi_checkbox_on;
+            Image auto_checkbox = Properties.Resources.wifi_checkbox_on;
             Image wifiLevel = Properties.Resources.Wifi_strong_lock00;
             if (auto)
             {
-                aout_checkbox = Properties.Resources.wifi_checkbox_on;
+                auto_checkbox = Properties.Resources.wifi_checkbox_on;
             }
             else
             {
-                aout_checkbox = Properties.Resources.wifi_checkbox_off;
+                auto_checkbox = Properties.Resources.wifi_checkbox_off;
             }
              
             // Buckets of 20, with locked icons for secured networks. For example, rssi 55 on a
@@ -252,24 +252,24 @@ namespace ZalvoRio
 
             // Cells follow the column order SSID, auto-connect, RSSI. Column 3 is replaced by a
             // new button cell below.
-            WifiListView.Rows.Add(ssid, aout_checkbox, wifiLevel);
+            WifiListView.Rows.Add(ssid, auto_checkbox, wifiLevel);
 
             //Add button to the column
-            DataGridViewButtonCell b = new DataGridViewButtonCell();
+            DataGridViewButtonCell buttonCell = new DataGridViewButtonCell();
             // Mono's button cell refuses Popup, so it gets Flat there.
-            b.FlatStyle = Type.GetType("Mono.Runtime") == null ? FlatStyle.Popup : FlatStyle.Flat;
+            buttonCell.FlatStyle = Type.GetType("Mono.Runtime") == null ? FlatStyle.Popup : FlatStyle.Flat;
 
             if (IsConnect)
             {
                 // The click handler reads this text. Only the exact string "Connect" starts
                 // docking; any other value takes the disconnect path.
-                b.Value = "Disconnect";
-                WifiListView.Rows[WifiListView.Rows.Count - 1].Cells[3] = b;
+                buttonCell.Value = "Disconnect";
+                WifiListView.Rows[WifiListView.Rows.Count - 1].Cells[3] = buttonCell;
             }
             else
             {
-                b.Value = "Connect";
-                WifiListView.Rows[WifiListView.Rows.Count - 1].Cells[3] = b;
+                buttonCell.Value = "Connect";
+                WifiListView.Rows[WifiListView.Rows.Count - 1].Cells[3] = buttonCell;
             }
 
             AUTO_CONNECT NewWiFiInfo = new AUTO_CONNECT();
@@ -547,7 +547,7 @@ namespace ZalvoRio
                             
                             if (!fmMain.is_wind10_RS1())
                             {
-                                var server1 = new ServiceController("displaylinkservice");
+                                var displayLinkService = new ServiceController("displaylinkservice");
                                 retry = true;
                                 retry_count = 0;
                                 // A Stop that throws, or a wait that times out, counts as one try
@@ -558,9 +558,9 @@ namespace ZalvoRio
                                     try
                                     {
                                         retry_count++;
-                                        server1.Stop();
-                                        server1.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
-                                        if (server1.Status == ServiceControllerStatus.Stopped)
+                                        displayLinkService.Stop();
+                                        displayLinkService.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
+                                        if (displayLinkService.Status == ServiceControllerStatus.Stopped)
                                         {
                                             retry = false;
                                         }
@@ -581,10 +581,10 @@ namespace ZalvoRio
                                     try
                                     {
                                         retry_count++;
-                                        server1.Start();
-                                        server1.WaitForStatus(ServiceControllerStatus.Running, timeout);
+                                        displayLinkService.Start();
+                                        displayLinkService.WaitForStatus(ServiceControllerStatus.Running, timeout);
 
-                                        if (server1.Status == ServiceControllerStatus.Running)
+                                        if (displayLinkService.Status == ServiceControllerStatus.Running)
                                         {
                                             retry = false;
                                         }
@@ -595,7 +595,7 @@ namespace ZalvoRio
                                         UcWiFiConnectLog.Error("Start DisplayLink service fail", Retryex);
                                     }
                                 }
-                                server1.Dispose();
+                                displayLinkService.Dispose();
                             }
 
                             // The docking service is restarted on every Disconnect click, even

@@ -89,7 +89,7 @@ namespace ZalvoRio
                 bool bRetryUntilSuccess = true;
                 int count = 0;
                 TimeSpan timeOut = TimeSpan.FromMilliseconds(5000);
-                ServiceController service1 = new ServiceController("displaylinkservice");
+                ServiceController displayLinkService = new ServiceController("displaylinkservice");
 
                 // The loop ends on the first try that reaches Stopped. A timeout from
                 // WaitForStatus throws, so it is logged and retried until count reaches 3.
@@ -98,10 +98,10 @@ namespace ZalvoRio
                     try
                     {
                         count++;
-                        service1.Stop();
-                        service1.WaitForStatus(ServiceControllerStatus.Stopped, timeOut);
+                        displayLinkService.Stop();
+                        displayLinkService.WaitForStatus(ServiceControllerStatus.Stopped, timeOut);
 
-                        if (service1.Status == ServiceControllerStatus.Stopped)
+                        if (displayLinkService.Status == ServiceControllerStatus.Stopped)
                         {
                             bRetryUntilSuccess = false;
                         }
@@ -123,10 +123,10 @@ namespace ZalvoRio
                     try
                     {
                         count++;
-                        service1.Start();
-                        service1.WaitForStatus(ServiceControllerStatus.Running, timeOut);
+                        displayLinkService.Start();
+                        displayLinkService.WaitForStatus(ServiceControllerStatus.Running, timeOut);
 
-                        if (service1.Status == ServiceControllerStatus.Running)
+                        if (displayLinkService.Status == ServiceControllerStatus.Running)
                         {
                             bRetryUntilSuccess = false;
                         }
@@ -160,14 +160,14 @@ namespace ZalvoRio
                 // This is cleared before the scan, so a display that has gone away since the last
                 // call reads as absent.
                 FirstDisplayExist = false;
-                ManagementObjectSearcher vDevID = new ManagementObjectSearcher("Select * from Win32_PnPEntity");
+                ManagementObjectSearcher pnpSearcher = new ManagementObjectSearcher("Select * from Win32_PnPEntity");
 
-                foreach (ManagementObject launch in vDevID.Get())
+                foreach (ManagementObject device in pnpSearcher.Get())
                 {
                     // A device matches only when its PnP ID contains "DISPLAY", does not contain
                     // "BASICDISPLAY", and equals FirstScreenName exactly. The BASICDISPLAY test
                     // keeps the generic adapter from counting as the first display.
-                    if (!launch["PNPDeviceID"].ToString().Contains("BASICDISPLAY") && launch["PNPDeviceID"].ToString().Contains("DISPLAY") && (FirstScreenName == (string)launch["PNPDeviceID"]))
+                    if (!device["PNPDeviceID"].ToString().Contains("BASICDISPLAY") && device["PNPDeviceID"].ToString().Contains("DISPLAY") && (FirstScreenName == (string)device["PNPDeviceID"]))
                     {
                         FirstDisplayExist = true;
                     }
@@ -302,12 +302,12 @@ namespace ZalvoRio
             // because WinForms controls may only be touched from the thread that created them.
             if (tbAudio.InvokeRequired)
             {
-                MethodInvoker InSpace = delegate
+                MethodInvoker updateAction = delegate
                 {
                     UpdateAudioValue();
                 };
 
-                tbAudio.Invoke(InSpace);
+                tbAudio.Invoke(updateAction);
                 return;
             }
 
@@ -620,17 +620,17 @@ namespace ZalvoRio
                 bool bRetryUntilSuccess = true;
                 int count = 0;
                 TimeSpan timeOut = TimeSpan.FromMilliseconds(5000);
-                ServiceController service1 = new ServiceController("displaylinkservice");
+                ServiceController displayLinkService = new ServiceController("displaylinkservice");
 
                 while (bRetryUntilSuccess && count < 3)
                 {
                     try
                     {
                         count++;
-                        service1.Stop();
-                        service1.WaitForStatus(ServiceControllerStatus.Stopped, timeOut);
+                        displayLinkService.Stop();
+                        displayLinkService.WaitForStatus(ServiceControllerStatus.Stopped, timeOut);
 
-                        if (service1.Status == ServiceControllerStatus.Stopped)
+                        if (displayLinkService.Status == ServiceControllerStatus.Stopped)
                         {
                             bRetryUntilSuccess = false;
                         }
@@ -650,10 +650,10 @@ namespace ZalvoRio
                     try
                     {
                         count++;
-                        service1.Start();
-                        service1.WaitForStatus(ServiceControllerStatus.Running, timeOut);
+                        displayLinkService.Start();
+                        displayLinkService.WaitForStatus(ServiceControllerStatus.Running, timeOut);
 
-                        if (service1.Status == ServiceControllerStatus.Running)
+                        if (displayLinkService.Status == ServiceControllerStatus.Running)
                         {
                             bRetryUntilSuccess = false;
                         }

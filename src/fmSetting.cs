@@ -64,11 +64,11 @@ namespace ZalvoRio
             }
         } // CreateParams
 
-        public fmSetting(int Atv)
+        public fmSetting(int activePage)
         {
             InitializeComponent();
 
-            ActivePage = Atv;
+            ActivePage = activePage;
 
             // Falls back to an empty version when no system info has been received.
             if (WebRequest.SysInfoData.system != null)
@@ -379,18 +379,18 @@ namespace ZalvoRio
             
             // app startup
             string VBS_Name = "AlririoProDockStartUp.vbs";
-            string VSB_Path = GetStartUpPath();
-            VSB_Path += "\\";
-            VSB_Path += VBS_Name;
+            string VBS_Path = GetStartUpPath();
+            VBS_Path += "\\";
+            VBS_Path += VBS_Name;
 
             // This is an assignment, not a comparison: it stores the page's choice in fmMain and
             // then branches on it.
             if ((fmMain.LaunchProgramWhenStart = SystemConfig.LaunchProgramWhenStart))
             {
                 // The script is only written when absent, so an existing file is kept unchanged.
-                if (File.Exists(VSB_Path) == false)
+                if (File.Exists(VBS_Path) == false)
                 {
-                    using (StreamWriter sw = File.CreateText(VSB_Path))
+                    using (StreamWriter sw = File.CreateText(VBS_Path))
                     {
                         sw.WriteLine("Set WshShell = CreateObject(\"WScript.Shell\")");
                         sw.WriteLine("Set fso = CreateObject(\"Scripting.FileSystemObject\")");
@@ -427,8 +427,8 @@ namespace ZalvoRio
             }
             else
             {
-                if (File.Exists(VSB_Path) == true)
-                    File.Delete(VSB_Path);
+                if (File.Exists(VBS_Path) == true)
+                    File.Delete(VBS_Path);
             }
 
             fmMain.NotShowDockClientWhenStart = SystemConfig.NotShowDockClientWhenStart;

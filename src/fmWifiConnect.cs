@@ -236,9 +236,9 @@ namespace ZalvoRio
             /**Show GUI waitting event */
             fmMain.ShowConnectDialog(DEVICE_CONNECT_STATUS.REFRESH);
             /**Get Dock Status*/
-            var s = await fmMain.DockManager.GetDockStatus();
+            var stations = await fmMain.DockManager.GetDockStatus();
             //parse 11ad Alririo and Dock ssid, let WiFi Connect UI to show
-            fmMain.Parse11adServer(s);
+            fmMain.Parse11adServer(stations);
             // Closing the dialog waits on its own thread, so this handler returns without blocking
             // the UI.
             Thread CloseConnectDialog = new Thread(CloseConnectDialogThread) 
