@@ -359,8 +359,7 @@ namespace ZalvoRio
                         }
                         // Fresh discovery before the lookup, so that IsDocked reflects the current
                         // state.
-                        var dd = await fmMain.DockManager.DiscoverDocksAsync();
-                        var foundStations = dd;
+                        var foundStations = await fmMain.DockManager.DiscoverDocksAsync();
                         fmMain.Parse11adServer(foundStations);
 
                         // Prepare DockStationScanResult before get dock station.
@@ -426,8 +425,7 @@ namespace ZalvoRio
                                 // Restart is used on each retry, so the logged time covers only
                                 // the last attempt.
                                 stopWatch.Start();
-                                var dockResult = await fmMain.DockManager.DockAllAsync(station);
-                                var DockAllResult = dockResult;
+                                var DockAllResult = await fmMain.DockManager.DockAllAsync(station);
                                 stopWatch.Stop();
 
                                 // Up to three attempts with a one-second pause between them, and
@@ -440,8 +438,7 @@ namespace ZalvoRio
                                     await System.Threading.Tasks.Task.Factory.StartNew(() => Thread.Sleep(1000));
                                     UcWiFiConnectLog.Error("DockAllAsync first time fail, error: " + DockAllResult.Result.ToString());
                                     stopWatch.Restart();
-                                    var dockResult2 = await fmMain.DockManager.DockAllAsync(station);
-                                    DockAllResult = dockResult2;
+                                    DockAllResult = await fmMain.DockManager.DockAllAsync(station);
                                     UcWiFiConnectLog.Debug("XXXXXXXXXXj11:dockResult:"+ DockAllResult.Result);
                                     stopWatch.Stop();
                                     if (DockAllResult.Result != DockingManager.DockError.OK &&
@@ -451,8 +448,7 @@ namespace ZalvoRio
                                         // Don't remove this code.
                                         await System.Threading.Tasks.Task.Factory.StartNew(() => Thread.Sleep(1000));
                                         stopWatch.Restart();
-                                        var dockResult3 = await fmMain.DockManager.DockAllAsync(station);
-                                        DockAllResult = dockResult3;
+                                        DockAllResult = await fmMain.DockManager.DockAllAsync(station);
                                         UcWiFiConnectLog.Debug("XXXXXXXXXXj12:dockResult:" + DockAllResult.Result);
                                         stopWatch.Stop();
                                         if (DockAllResult.Result != DockingManager.DockError.OK &&

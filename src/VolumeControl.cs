@@ -92,7 +92,7 @@ namespace ZalvoRio
 
                             // Clamps to 0..100 then scales to 0..1, e.g. 150 becomes 1.0, -5
                             // becomes 0.0, and 37 becomes 0.37.
-                            iLevel = ((float)Math.Max(Math.Min(level, 100), 0)) / 100f;
+                            iLevel = Math.Max(Math.Min(level, 100), 0) / 100f;
                             item.AudioEndpointVolume.MasterVolumeLevelScalar = iLevel;
                             // Mute follows the requested level, so any positive level also
                             // unmutes.

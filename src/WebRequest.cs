@@ -69,8 +69,7 @@ namespace ZalvoRio
             ERROR_MESSAGE dataResult = ERROR_MESSAGE.STATUS_OK;
             try
             {
-                JSON_INTERNET_RESPONSE response = new JSON_INTERNET_RESPONSE();
-                response = Newtonsoft.Json.JsonConvert.DeserializeObject<JSON_INTERNET_RESPONSE>(responseString);
+                JSON_INTERNET_RESPONSE response = Newtonsoft.Json.JsonConvert.DeserializeObject<JSON_INTERNET_RESPONSE>(responseString);
                 dataResult = (ERROR_MESSAGE)response.internet.result;
             }
             catch (Exception ex)
@@ -209,12 +208,10 @@ namespace ZalvoRio
             if (string.IsNullOrEmpty(remoteHostName))
                 return;
 
-            string ipAddressString = string.Empty;
-
             try
             {
                 // Get IP address from DNS 
-                IPAddress[] addresslist = await Dns.GetHostAddressesAsync(remoteHostName);
+                await Dns.GetHostAddressesAsync(remoteHostName);
             }
             catch (Exception ex)
             {

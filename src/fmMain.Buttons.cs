@@ -64,7 +64,7 @@ namespace ZalvoRio
                     results = await DockManager.DiscoverDocksAsync();
                     Parse11adServer(results);
                     get_results = CopyDockStationScanResult();
-                    bool get_usb = await GetUsbInfoFromDockd();
+                    await GetUsbInfoFromDockd();
                     GetDisplayCount();
                     UpdateAllUsbStatus();
                 }
@@ -320,7 +320,7 @@ namespace ZalvoRio
             {
                 // When not muted, the system volume is read back so the slider follows changes
                 // made outside this form.
-                DefaultVolumeValue = VolumeControl.GetVolume(); ;
+                DefaultVolumeValue = VolumeControl.GetVolume();
                 btnVol.Image = global::ZalvoRio.Properties.Resources.Home_audio_icon;
                 tbAudio.Value = (DefaultVolumeValue + 4) / 5;
             }
@@ -556,7 +556,7 @@ namespace ZalvoRio
                     {
                         if (!DisplayPortDevices[i].IsDocked)
                         {
-                            var ret = await DockManager.DockToDeviceAsync(CurrentConnectStation, DisplayPortDevices[i]);
+                            await DockManager.DockToDeviceAsync(CurrentConnectStation, DisplayPortDevices[i]);
                         }
                     }
                 }
@@ -601,7 +601,7 @@ namespace ZalvoRio
                     results = await DockManager.DiscoverDocksAsync();
                     Parse11adServer(results);
                     get_results = CopyDockStationScanResult();
-                    bool get_usb = await GetUsbInfoFromDockd();
+                    await GetUsbInfoFromDockd();
                     GetDisplayCount();
                     UpdateAllUsbStatus();
                 }
@@ -723,7 +723,7 @@ namespace ZalvoRio
             string MyComputer = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyComputer);
             // GetDriveLetter may return "MyComputer" rather than a drive. In that case the
             // Computer folder opens by its shell class ID.
-            string driveLetter = USBDeviceInfo.GetDriveLetter(string.Format("{0}", InstanceId.ToUpper()), portid);
+            string driveLetter = USBDeviceInfo.GetDriveLetter(InstanceId.ToUpper(), portid);
 
             if (!string.IsNullOrEmpty(driveLetter))
             {
@@ -981,7 +981,7 @@ namespace ZalvoRio
             ShowConnectDialog(DEVICE_CONNECT_STATUS.REFRESH);
             // When usb1 is 1, the share on port 1 is unmounted, and a successful unmount triggers
             // a full refresh. Otherwise a remount request is posted.
-            if (WebRequest.ApplicationUsb.application.port.usb1 == (int)1)
+            if (WebRequest.ApplicationUsb.application.port.usb1 == 1)
             {
                 picNasExit1.Image = picExitDisplay.BackgroundImage = global::ZalvoRio.Properties.Resources.Esc;
                 if (UnmountSambaNetworkFolder(1))

@@ -428,7 +428,6 @@ namespace ZalvoRio
             UsbDevice3 = null;
             UsbDevice2 = null;
             UsbDevice1 = null;
-            DockStation CurStation = Station;
             // Cleared before the try block, so the display area never shows a display device from
             // the last station, even when the lookup below throws.
             Array.Clear(DisplayPortDevices, 0, DisplayPortDevices.Length);
@@ -450,7 +449,7 @@ namespace ZalvoRio
                     // The method is async void, so callers cannot await it. Exceptions after this
                     // await are caught only by the catch below, and the slots may still be filling
                     // after the caller has moved on.
-                    UsbDevice[] devices = await DockManager.GetDevicesAsync(CurStation);
+                    UsbDevice[] devices = await DockManager.GetDevicesAsync(Station);
                     deviceCount = devices.Length;
                     for (int i = 0; i < deviceCount; i++)
                     {
@@ -553,10 +552,10 @@ namespace ZalvoRio
                 }
                 // Without ConnectToUsb, the device list already held by the station is used. It
                 // maps to slots with the same rules as above.
-                deviceCount = CurStation.Devices.Length;
+                deviceCount = Station.Devices.Length;
                 for (int k = 0; k < deviceCount; k++)
                 {
-                    UsbDevice device = CurStation.Devices[k];
+                    UsbDevice device = Station.Devices[k];
                     if (device.DeviceName.ToLower().Contains(Properties.Resources.DISPLAYLINK_NAME))
                     {
                         if (device.Location != null)
@@ -648,8 +647,7 @@ namespace ZalvoRio
         {
             int j = 0;
             DockStation CurrentLinkStation = null;
-            DockStation[] stations = Station;
-            int count = stations.Length;
+            int count = Station.Length;
             Array.Clear(DisplayPortDevices, 0, DisplayPortDevices.Length);
             UsbDevice4 = null;
             UsbDevice3 = null;
@@ -665,9 +663,9 @@ namespace ZalvoRio
                     // A station counts as linked only if its chosen network is connected, is 11ad,
                     // and has the same name as the current SSID. The first such station in array
                     // order is used.
-                    if (stations[k].ChosenNetworkEntry.IsConnected && stations[k].ChosenNetworkEntry.Is11ad && WiFiManager.CurrentLinkSsid == stations[k].ChosenNetworkEntry.Name)
+                    if (Station[k].ChosenNetworkEntry.IsConnected && Station[k].ChosenNetworkEntry.Is11ad && WiFiManager.CurrentLinkSsid == Station[k].ChosenNetworkEntry.Name)
                     {
-                        CurrentLinkStation = stations[k];
+                        CurrentLinkStation = Station[k];
                         break;
                     }
                 }
