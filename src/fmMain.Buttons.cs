@@ -854,11 +854,11 @@ namespace ZalvoRio
 
             ShowConnectDialog(DEVICE_CONNECT_STATUS.DISCONNECTING);
 
-            // This walks exactly five display ports and skips empty slots, so DisplayPortDevices
-            // must have at least five entries. A failure is logged and the dialog still closes.
+            // This walks every display port and skips empty slots. A failure is logged and the
+            // dialog still closes.
             try
             {
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < DisplayPortDevices.Length; i++)
                 {
                     if (DisplayPortDevices[i] != null)
                     {

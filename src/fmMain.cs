@@ -506,7 +506,7 @@ namespace ZalvoRio
                 fmMainLog.Debug("IniFilePath=" + IniFilePath + ", DebugLogLevel = " + DebugLogLevel);
                 is_wind10_RS1();
 
-                txtSsid.ForeColorDisabled = Color.FromArgb(140, 195, 24);
+                txtSsid.ForeColorDisabled = Green;
                 txtSsid.BackColorDisabled = Color.FromArgb(46, 46, 46);
                 Microsoft.Win32.SystemEvents.PowerModeChanged += OnPowerChange;
                 Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
